@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class GameManeger : MonoBehaviour
+{
+    
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+public class Iteam4 : MonoBehaviour
+{
+    bool position;
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+
+    }
+    public void IteamOn()
+    {
+        if (position == false)
+        {
+            transform.position = new Vector2(transform.position.x + 50, transform.position.y + 50);
+            position = true;
+        }
+        else
+        {
+            transform.position = new Vector2(transform.position.x - 50, transform.position.y - 50);
+            position = false;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+public class LifeController : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+
+    void Update()
+    {
+    }
+}

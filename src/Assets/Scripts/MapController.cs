@@ -1,0 +1,89 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+public class MapController : MonoBehaviour
+{
+
+    public FirePanelDlg FP;
+    public GameObject FirePanel;
+    public GameObject StartPanel;
+
+    int i;
+    public GameObject[] g_lvl;
+    public static string s;
+    int levelid;
+    int life;
+    float speed;
+    float accuracy;
+    Vector2 lvlposition;
+    public Image WinIcon;
+    public Image StayIcon;
+    int j;
+    public GameObject[] g_fonwin;
+    int g;
+    Sprite sp;
+    public SpriteRenderer fon;
+
+    void Start()
+    {
+        s = name.Substring(3);
+        if (PlayerPrefs.GetInt("proideni" + s) != 0 && name.Substring(3) == s)
+        {
+            WinIcon.gameObject.SetActive(true);
+        }
+        g_lvl = GameObject.FindGameObjectsWithTag("Level");
+        lvlposition = transform.position;
+
+    }
+
+
+    void Update()
+    {
+        //прокрасить пройденные уровни
+        if ((int)PlayerManager.Gammetimer > 0)
+        {
+            if (PlayerPrefs.GetInt("proideni" + s) == 1 && name.Substring(3) == s)
+            {
+                WinIcon.gameObject.SetActive(true);
+            }
+        }
+        else
+        {
+            PlayerPrefs.SetInt("proideni" + s, 0);
+        }
+    }
+
+    //нопка на килпике - выбор уровня 
+    public void LevelChose()
+    {
+        int e=UnityEngine.Random.Range(0, 3);
+        s = name.Substring(3);
+        PlayerManager.I.GetLvlModel(LevelManager.I.Level[Convert.ToInt32(s)]);
+        SoundsManager.FonSound.Stop();
+        SoundsManager.FightSound.Play();
+        FirePanel.SetActive(true);
+        FP.StartCoroutine(FP.ShowTime());
+        transform.parent.gameObject.SetActive(false);
+        PlayerPrefs.SetInt("proideni" + s, 1);
+        mapdlg.I.gameObject.SetActive(false);
+       sp= Instantiate(spriteSwipe.I.Sprites[e]);
+        fon.sprite = sp;
+
+    }
+
+    public void Exit()
+    {
+        StartPanel.transform.position = StartPanelDlg.pos;
+        gameObject.SetActive(false);
+    }
+
+
+    public void GetlvlModel(Level.mdlLevel mdll)
+    {
+
+        life = mdll.startLife;
+        speed = mdll.startspeed;
+        accuracy = mdll.startAccuracy;
+
+    }
+}

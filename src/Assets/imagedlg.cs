@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class imagedlg : MonoBehaviour
+{
+    public static imagedlg I;
+
+    void Start()
+    {
+        I = this;
+    }
+
+
+    void Update()
+    {
+
+    }
+}
