@@ -269,6 +269,8 @@ public class TargetController : MonoBehaviour
             {
                 if (kolvopopadaniii < Pl.Life - 1)
                 {
+                    kolvopopadaniii++;
+                    jizneiostalos = Pl.Life - kolvopopadaniii;
                     enumblood.SetActive(true);
                     HitAnimation.SetActive(true);
                     EnamyController.I.EnamyBlood.gameObject.SetActive(true);
@@ -284,9 +286,6 @@ public class TargetController : MonoBehaviour
                     gameo = Instantiate(go);
                     gameo.transform.position = targetposition;
                     transform.position = new Vector2(Random.Range(-1.5f, 1.5f), Random.Range(-2.5f, 2.5f));
-
-                    kolvopopadaniii++;
-                    jizneiostalos = Pl.Life - kolvopopadaniii;
 
                     LifeEmanyAnimation[jizneiostalos].transform.localPosition = new Vector2(1000, 0);
                     enumblood.SetActive(false);
