@@ -53,7 +53,7 @@ public class Items : MonoBehaviour
                 OnSlot = true;
                 print(OnSlot);
             }
-            transform.position = handposition; //если слот видимый то помещает его позицию  в позицию слота который должен находиться в руке
+            transform.localPosition = handposition; //если слот видимый то помещает его позицию  в позицию слота который должен находиться в руке
         }
     }
 
@@ -164,13 +164,13 @@ public class Items : MonoBehaviour
     private void OnDisable()
     {
         // записываем значение активности слота в момент выхода из программы
-        if (transform.position == endpos )
+        if (position == 1)
         {
-            PlayerPrefs.SetInt("Item" + id, 1);
+            PlayerPrefs.SetInt("Item" + md.ID, 1);
         }
         else
         {
-            PlayerPrefs.SetInt("Item" + id, 0);
+            PlayerPrefs.SetInt("Item" + md.ID, 0);
         }
        
     }

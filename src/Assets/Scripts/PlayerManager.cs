@@ -64,19 +64,19 @@ public class PlayerManager : MonoBehaviour
     {
        
         Life = Life - IteamManager.I.Iteams[obj - 1].LifeBonus;
-        iteamlife = IteamManager.I.Iteams[obj - 1].LifeBonus;
+        iteamlife = iteamlife - IteamManager.I.Iteams[obj - 1].LifeBonus;
         Speed = Speed - IteamManager.I.Iteams[obj - 1].SpeedBonus;
         Accuracy = Accuracy - IteamManager.I.Iteams[obj - 1].Accuracy;
-        iteamAccuracy = IteamManager.I.Iteams[obj - 1].Accuracy;
     }
 
     private void HandleSlotActiveEvent(int obj)
     {
         Life = Life + IteamManager.I.Iteams[obj - 1].LifeBonus;
-        iteamlife= IteamManager.I.Iteams[obj - 1].LifeBonus;
+        iteamlife= iteamlife + IteamManager.I.Iteams[obj - 1].LifeBonus;
         Speed = Speed + IteamManager.I.Iteams[obj - 1].SpeedBonus;
         Accuracy = Accuracy + IteamManager.I.Iteams[obj - 1].Accuracy;
-        iteamAccuracy= IteamManager.I.Iteams[obj - 1].Accuracy;
+        if (IteamManager.I.Iteams[obj - 1].Name == "Gun")
+            iteamAccuracy= IteamManager.I.Iteams[obj - 1].Accuracy;
     }
 
     void Update()
