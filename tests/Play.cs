@@ -64,4 +64,13 @@ static class Play
         for (int i = 0; i < 50 && !TargetController.stopTimer; i++) hp.Add(EnemyHp(game.Do("click Target")));
         return hp;
     }
+
+    // A won duel on lvl1, its finish panel, then Menu.
+    public static void Won(Game game)
+    {
+        Duel(game, "lvl1");
+        Win(game);
+        game.Do("wait 3");
+        game.Do("click Menu");
+    }
 }
