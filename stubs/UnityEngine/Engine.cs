@@ -123,9 +123,9 @@ namespace UnityEngine
 
         static void RefreshOne(GameObject go)
         {
+            bool live = Running && go.activeInHierarchy;
             foreach (var b in go.components.OfType<MonoBehaviour>().ToArray())
             {
-                bool live = Running && go.activeInHierarchy;
                 if (live == b.live) continue;
                 b.live = live;
                 if (live)
