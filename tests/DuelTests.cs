@@ -20,5 +20,10 @@ public class DuelTests
         PlayerManager.I.Accuracy = 0;
         Assert.Contains("MissShot", game.Do("click Target"));
         Assert.Equal(4, Play.EnemyHp(game.Do("wait 0.5")));
+        for (int i = 0; i < 5; i++) game.Do("click");
+        Assert.Contains("Reload", game.Do("wait 0.3"));
+        game.Do("wait 0.4");
+        game.Do("click");
+        Assert.DoesNotContain("Bullet1", game.Do("wait 0.5"));
     }
 }

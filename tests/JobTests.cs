@@ -55,6 +55,10 @@ public class JobTests
         screen = game.Do("wait 1.1");
         Assert.Contains("Target", screen);
         Assert.Contains("Bullet6", screen);
+        Engine.Quit();
+        game = Play.Start(fresh: false);
+        game.Do("click Play");
+        Assert.DoesNotContain("Win3", game.Do("wait 0.1"));
     }
 
     [Fact]
@@ -66,16 +70,26 @@ public class JobTests
         Assert.Contains("Result: YOU LOSE", screen);
         Assert.Contains("Nickname: Alice", screen);
         Assert.Contains("FinishTime: Time:10", screen);
-        Assert.True(PlayerManager.I.Exp > 0);
+        Assert.Equal(1, PlayerManager.I.Exp);
         Assert.Contains("Counter: READY", game.Do("click Restart"));
         screen = game.Do("wait 2.1");
         Assert.Contains("ENAMY HP: 4", screen);
         Assert.Contains("TimeText: Time: 9", screen);
         Play.Win(game);
         game.Do("wait 3");
+        Assert.Equal(6, PlayerManager.I.Exp);
         screen = game.Do("click Menu");
         Assert.Contains("\nPlay\n", screen);
         Assert.DoesNotContain("Trail", screen);
+        game.Do("click Play");
+        Assert.Contains("Win1", game.Do("wait 0.1"));
+        game.Do("click lvl1");
+        Assert.Contains("YOU LOSE", game.Do("wait 15"));
+        game.Do("click Menu");
+        game.Do("click Play");
+        game.Do("wait 0.1");
+        Engine.Quit();
+        game = Play.Start(fresh: false);
         game.Do("click Play");
         Assert.Contains("Win1", game.Do("wait 0.1"));
     }
@@ -90,6 +104,7 @@ public class JobTests
         Assert.Contains("StatsLevel: Level:0\nStatsLife: Life:0\nStatsAccuracy: Accuracy:0%\nStatsSpeed: Speed:0\nStatsMatches: NUmberOfMatches:0", screen);
         Assert.DoesNotContain("StatsName", game.Do("click StatisticsExit"));
         Play.Won(game);
+        PlayerManager.I.Exp = 996;
         Play.Won(game);
         game.Do("click Statistics");
         screen = game.Do("wait 0.1");

@@ -173,9 +173,13 @@ public class TargetController : MonoBehaviour
                 PlayerManager.Gammetimer = 0;
 
 
-                StartCoroutine(PlayAgain());
-                animatorblood.blood.SetBool("isHit", true);
-                Pl.Exp = Pl.Exp + 1;
+                if (!Stopwin)
+                {
+                    StartCoroutine(PlayAgain());
+                    animatorblood.blood.SetBool("isHit", true);
+                    Pl.Exp = Pl.Exp + 1;
+                    Stopwin = true;
+                }
 
             }
         }
@@ -186,8 +190,13 @@ public class TargetController : MonoBehaviour
                 fract = 0;
             }
             TimeText.text = timer.ToString();
-            StartCoroutine(PlayAgain());
-            Pl.Exp = Pl.Exp + 5;
+            if (!Stopwin)
+            {
+                StartCoroutine(PlayAgain());
+                Pl.Exp = Pl.Exp + 5;
+                PlayerPrefs.SetInt("proideni" + MapController.s, 1);
+                Stopwin = true;
+            }
 
         }
 

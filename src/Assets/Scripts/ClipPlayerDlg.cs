@@ -95,7 +95,7 @@ public class ClipPlayerDlg : MonoBehaviour
                 }
             }
         }
-        else
+        else if (!reloadfoto.gameObject.activeSelf)
         { 
             reloadfoto.gameObject.SetActive(true);
             SoundsManager.ReloadSound.Play();

@@ -28,17 +28,17 @@ public class Iteam1 : MonoBehaviour
     }
     public void  IteamOn()
     {
-        PlayerPrefs.SetInt("Iteam1on", position);
         if (position == 1)
         {
-            transform.position = new Vector2(transform.position.x + 50, transform.position.y + 50);
+            transform.position = new Vector2(transform.position.x - 50, transform.position.y - 50);
             position = 0;
         }
         else
         {
-            transform.position = new Vector2(transform.position.x - 50, transform.position.y - 50);
+            transform.position = new Vector2(transform.position.x + 50, transform.position.y + 50);
             position = 1;
         }
+        PlayerPrefs.SetInt("Iteam1on", position);
     }
    
 

@@ -120,7 +120,7 @@ public class Items : MonoBehaviour
                 if (SlotPassiveEvent != null)
                 {
 
-                    SlotPassiveEvent(md.ID);
+                    SlotPassiveEvent(3);
                     }
                 Item2Active.SetActive(false);
 
@@ -141,7 +141,7 @@ public class Items : MonoBehaviour
                 if (SlotPassiveEvent != null)
                 {
 
-                    SlotPassiveEvent(md.ID);
+                    SlotPassiveEvent(4);
                     }
                 Item4Active.SetActive(false);
 

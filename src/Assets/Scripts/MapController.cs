@@ -47,10 +47,6 @@ public class MapController : MonoBehaviour
                 WinIcon.gameObject.SetActive(true);
             }
         }
-        else
-        {
-            PlayerPrefs.SetInt("proideni" + s, 0);
-        }
     }
 
     //нопка на килпике - выбор уровня 
@@ -64,7 +60,6 @@ public class MapController : MonoBehaviour
         FirePanel.SetActive(true);
         FP.StartCoroutine(FP.ShowTime());
         transform.parent.gameObject.SetActive(false);
-        PlayerPrefs.SetInt("proideni" + s, 1);
         mapdlg.I.gameObject.SetActive(false);
        sp= Instantiate(spriteSwipe.I.Sprites[e]);
         fon.sprite = sp;
