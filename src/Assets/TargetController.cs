@@ -39,7 +39,7 @@ public class TargetController : MonoBehaviour
     public Transform target01;
     public Transform target02;
     public float fract;
-    float kokoko;
+    float timeLimit;
 
     public Text Reload;
 
@@ -124,7 +124,7 @@ public class TargetController : MonoBehaviour
 
 
 
-        kokoko = PlayerManager.Gammetimer;
+        timeLimit = PlayerManager.Gammetimer;
         fract = 0.009f;
         EnamyHp.gameObject.SetActive(true);
 
@@ -159,7 +159,7 @@ public class TargetController : MonoBehaviour
         TimeText.text = "Time: " + (int)PlayerManager.Gammetimer;
         if (!stopTimer)
         {
-            if (timer < kokoko)
+            if (timer < timeLimit)
             {
                 timer += Time.deltaTime;
             }
@@ -185,7 +185,7 @@ public class TargetController : MonoBehaviour
         }
         else
         {
-            if (kokoko > timer)
+            if (timeLimit > timer)
             {
                 fract = 0;
             }
@@ -241,7 +241,7 @@ public class TargetController : MonoBehaviour
 
     void OnMouseDown()
     {
-        StartCoroutine(qwe());
+        StartCoroutine(Shoot());
         SoundsManager.HitSound.Play();
     }
 
@@ -268,7 +268,7 @@ public class TargetController : MonoBehaviour
 
     }
 
-    IEnumerator qwe()
+    IEnumerator Shoot()
     {
         if (ClipPlayerDlg.kolvo_patronov < 6)
         {
