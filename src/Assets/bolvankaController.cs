@@ -4,8 +4,8 @@ using System.Collections.Generic;
 public class bolvankaController : MonoBehaviour
 {
     List<Vector2> bolvankaposs = new List<Vector2>();
-    float timer123;
-    bool hyita;
+    float timer;
+    bool pointChosen;
     public float speed;
     int number;
 
@@ -31,20 +31,20 @@ public class bolvankaController : MonoBehaviour
     }
     void Update()
     {
-        timer123 = timer123 + Time.deltaTime;
+        timer = timer + Time.deltaTime;
      
         transform.position = Vector3.Lerp(transform.position,bolvankaposs[number],speed);
-        if ((int)timer123 % 2 == 0)
+        if ((int)timer % 2 == 0)
         {
-            if (hyita == false)
+            if (pointChosen == false)
             {
                 number = Random.Range(0, 7);
-                hyita = true;
+                pointChosen = true;
             }
         }
         else
         {
-            hyita = false;
+            pointChosen = false;
         }
         
     }
