@@ -92,10 +92,10 @@ public class PlayerManager : MonoBehaviour
         PlayerSpeed.text = "Speed:" + Speed.ToString();
         PlayerPrefs.SetFloat("PlayerExp", Exp);
         PlayerPrefs.Save();
-        Levele();
+        LevelUp();
     }
 
-    void Levele()
+    void LevelUp()
     {
         if (Exp > Expup)
         {
