@@ -5,7 +5,6 @@ using System;
 public class Items : MonoBehaviour
 {
     int position;
-    int k;
     public static int id;
     public static bool OnSlot;
     public static bool OnSlot2;
@@ -40,8 +39,7 @@ public class Items : MonoBehaviour
     {
         handposition = Hand.transform.localPosition; //в этой переменной хранит локальную позицию слота который должен находится в руке
         startpos = transform.localPosition; // в этой переменной хранит локальную позицию слота
-        k = position;
-        if (k == 1)
+        if (position == 1)
         {
             if (md.Name == "Hat")
             {

@@ -21,7 +21,6 @@ public class MapController : MonoBehaviour
     int j;
     public GameObject[] g_fonwin;
     int g;
-    Sprite sp;
     public SpriteRenderer fon;
 
     void Start()
@@ -61,8 +60,7 @@ public class MapController : MonoBehaviour
         FP.StartCoroutine(FP.ShowTime());
         transform.parent.gameObject.SetActive(false);
         mapdlg.I.gameObject.SetActive(false);
-       sp= Instantiate(spriteSwipe.I.Sprites[e]);
-        fon.sprite = sp;
+        fon.sprite = Instantiate(spriteSwipe.I.Sprites[e]);
 
     }
 
