@@ -250,9 +250,9 @@ public class TargetController : MonoBehaviour
         if (!stopAct)
         {
 
-            ClipPlayerDlg.I.reloadfoto.gameObject.SetActive(false);
+            ClipPlayerDlg.I.reloadfoto.SetActive(false);
             yield return new WaitForSeconds(2.5f);
-            ClipPlayerDlg.I.reloadfoto.gameObject.SetActive(false);
+            ClipPlayerDlg.I.reloadfoto.SetActive(false);
             EnamyHp.gameObject.SetActive(false);
             TimeText.gameObject.SetActive(false);
             if (IsGameFinishedEvent != null)
@@ -282,9 +282,9 @@ public class TargetController : MonoBehaviour
                     jizneiostalos = Pl.Life - kolvopopadaniii;
                     enumblood.SetActive(true);
                     HitAnimation.SetActive(true);
-                    EnamyController.I.EnamyBlood.gameObject.SetActive(true);
+                    EnamyController.I.EnamyBlood.SetActive(true);
                     yield return new WaitForSeconds(0.3f);
-                    EnamyController.I.EnamyBlood.gameObject.SetActive(false);
+                    EnamyController.I.EnamyBlood.SetActive(false);
                     HitAnimation.SetActive(false);
 
                     GameObject go = (GameObject)Resources.Load("Trail", typeof(GameObject));

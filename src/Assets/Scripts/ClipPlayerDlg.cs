@@ -95,9 +95,9 @@ public class ClipPlayerDlg : MonoBehaviour
                 }
             }
         }
-        else if (!reloadfoto.gameObject.activeSelf)
+        else if (!reloadfoto.activeSelf)
         { 
-            reloadfoto.gameObject.SetActive(true);
+            reloadfoto.SetActive(true);
             SoundsManager.ReloadSound.Play();
             yield return new WaitForSeconds(0.5f);
             kolvo_patronov = 0;
@@ -106,7 +106,7 @@ public class ClipPlayerDlg : MonoBehaviour
             {
                 Go.SetActive(true);
             }
-            reloadfoto.gameObject.SetActive(false);
+            reloadfoto.SetActive(false);
             
         }
     }

@@ -11,6 +11,6 @@ public class FinishPanelDlg : MonoBehaviour
 
     void Update()
     {
-        ClipPlayerDlg.I.reloadfoto.gameObject.SetActive(false);
+        ClipPlayerDlg.I.reloadfoto.SetActive(false);
     }
 }
