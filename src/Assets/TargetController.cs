@@ -194,7 +194,7 @@ public class TargetController : MonoBehaviour
             {
                 StartCoroutine(PlayAgain());
                 Pl.Exp = Pl.Exp + 5;
-                PlayerPrefs.SetInt("proideni" + MapController.s, 1);
+                PlayerPrefs.SetInt("proideni" + MapController.levelNumber, 1);
                 Stopwin = true;
             }
 

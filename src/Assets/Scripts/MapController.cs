@@ -10,7 +10,7 @@ public class MapController : MonoBehaviour
 
     int i;
     public GameObject[] g_lvl;
-    public static string s;
+    public static string levelNumber;
     int levelid;
     int life;
     float speed;
@@ -25,8 +25,8 @@ public class MapController : MonoBehaviour
 
     void Start()
     {
-        s = name.Substring(3);
-        if (PlayerPrefs.GetInt("proideni" + s) != 0 && name.Substring(3) == s)
+        levelNumber = name.Substring(3);
+        if (PlayerPrefs.GetInt("proideni" + levelNumber) != 0 && name.Substring(3) == levelNumber)
         {
             WinIcon.gameObject.SetActive(true);
         }
@@ -41,7 +41,7 @@ public class MapController : MonoBehaviour
         //прокрасить пройденные уровни
         if ((int)PlayerManager.Gammetimer > 0)
         {
-            if (PlayerPrefs.GetInt("proideni" + s) == 1 && name.Substring(3) == s)
+            if (PlayerPrefs.GetInt("proideni" + levelNumber) == 1 && name.Substring(3) == levelNumber)
             {
                 WinIcon.gameObject.SetActive(true);
             }
@@ -52,8 +52,8 @@ public class MapController : MonoBehaviour
     public void LevelChose()
     {
         int e=UnityEngine.Random.Range(0, 3);
-        s = name.Substring(3);
-        PlayerManager.I.GetLvlModel(LevelManager.I.Level[Convert.ToInt32(s)]);
+        levelNumber = name.Substring(3);
+        PlayerManager.I.GetLvlModel(LevelManager.I.Level[Convert.ToInt32(levelNumber)]);
         SoundsManager.FonSound.Stop();
         SoundsManager.FightSound.Play();
         FirePanel.SetActive(true);

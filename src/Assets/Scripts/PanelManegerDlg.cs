@@ -95,7 +95,7 @@ public class PanelManegerDlg : MonoBehaviour
     public void OnRestart()//кнопка Рестарт
     {
         TargetController.stopTimer = false;
-        PlayerManager.I.GetLvlModel(LevelManager.I.Level[Convert.ToInt32(MapController.s)]);
+        PlayerManager.I.GetLvlModel(LevelManager.I.Level[Convert.ToInt32(MapController.levelNumber)]);
         foreach (GameObject g_Anim_trail in g_AnimationTrail)
         {
             if (g_Anim_trail != null)
