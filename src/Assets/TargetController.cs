@@ -67,10 +67,10 @@ public class TargetController : MonoBehaviour
 
         LifeAnimation = GameObject.FindGameObjectsWithTag("LifeAnimation");
 
-        foreach (GameObject items in LifeAnimation)
+        foreach (GameObject lifeIcon in LifeAnimation)
         {
 
-            lifeanim.Add(items.transform.localPosition);
+            lifeanim.Add(lifeIcon.transform.localPosition);
         }
 
         for (int i = 9; i > wholelife - 1; i--)
@@ -95,9 +95,9 @@ public class TargetController : MonoBehaviour
 
         LifeEmanyAnimation = GameObject.FindGameObjectsWithTag("LifeEnamyAnimation");
 
-        foreach (GameObject items in LifeEmanyAnimation)
+        foreach (GameObject lifeIcon in LifeEmanyAnimation)
         {
-            LifeEmanyAnim.Add(items.transform.localPosition);
+            LifeEmanyAnim.Add(lifeIcon.transform.localPosition);
         }
 
         for (int i = 9; i > wholelife - 1; i--)

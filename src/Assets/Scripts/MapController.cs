@@ -51,7 +51,7 @@ public class MapController : MonoBehaviour
     //нопка на килпике - выбор уровня 
     public void LevelChose()
     {
-        int e=UnityEngine.Random.Range(0, 3);
+        int spriteIndex=UnityEngine.Random.Range(0, 3);
         levelNumber = name.Substring(3);
         PlayerManager.I.GetLvlModel(LevelManager.I.Level[Convert.ToInt32(levelNumber)]);
         SoundsManager.FonSound.Stop();
@@ -60,7 +60,7 @@ public class MapController : MonoBehaviour
         FP.StartCoroutine(FP.ShowTime());
         transform.parent.gameObject.SetActive(false);
         mapdlg.I.gameObject.SetActive(false);
-        fon.sprite = Instantiate(spriteSwipe.I.Sprites[e]);
+        fon.sprite = Instantiate(spriteSwipe.I.Sprites[spriteIndex]);
 
     }
 

@@ -147,18 +147,18 @@ public class PanelManegerDlg : MonoBehaviour
     {
         if (clickCount % 2 == 0)
         {
-            foreach (AudioSource asd in AllSourseSounds)
+            foreach (AudioSource source in AllSourseSounds)
             {
-                asd.mute = true;
+                source.mute = true;
                 OnOffMusic.gameObject.SetActive(true);
             }
 
         }
         else
         {
-            foreach (AudioSource asd in AllSourseSounds)
+            foreach (AudioSource source in AllSourseSounds)
             {
-                asd.mute = false;
+                source.mute = false;
                 OnOffMusic.gameObject.SetActive(false);
             }
         }
